@@ -8,7 +8,7 @@ helper() { mkdir -p $d/Data/Plugins/$1; cp bin/Data/Plugins/IxtaRio/IxtaRioWindo
 setup launch '{"plugins":["Data/Plugins/IxtaRio2/IxtaRio.dll","Data/Plugins/IxtaRio/../x/IxtaRio.dll","Data/Plugins/IxtaRio/sub/Other.dll","Data/Plugins/IxtaRio/none/IxtaRio.dll","Data/Plugins/IxtaRio/IxtaRio.dll"]}'
 for h in IxtaRio2 x IxtaRio/sub IxtaRio; do helper $h; done
 out=$(timeout 30 mono $d/VoiceEntry.exe); rc=$?
-ok launch $([ $rc = 0 ] && [ "$out" = "IxtaRioWindow started in $d/Data/Plugins/IxtaRio" ]; echo $?)
+[ $rc = 0 ] && [ "$out" = "IxtaRioWindow started in $d/Data/Plugins/IxtaRio" ]; ok launch $?
 
 # No "plugins" key, an empty list, no settings.json: a box titled IxtaRio, and no helper started.
 for c in 'no-key:{"other":["Data/Plugins/IxtaRio/IxtaRio.dll"]}' 'empty:{"plugins":[]}' 'no-file:'; do
@@ -16,7 +16,7 @@ for c in 'no-key:{"other":["Data/Plugins/IxtaRio/IxtaRio.dll"]}' 'empty:{"plugin
 	mono $d/VoiceEntry.exe >$d/out & p=$!
 	timeout 30 xdotool search --sync --name '^IxtaRio$' >/dev/null; rc=$?
 	kill $p; wait $p
-	ok ${c%%:*} $([ $rc = 0 ] && [ ! -s $d/out ]; echo $?)
+	[ $rc = 0 ] && [ ! -s $d/out ]; ok ${c%%:*} $?
 done
 rm -rf $t
 echo "$pass passed, $fail failed"
